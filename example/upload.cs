@@ -1,0 +1,7 @@
+// Example: dotnet run example/upload.cs -- host port username password file folder name
+#:project ../src
+using SFTP_LIB;
+
+var sftp = new SFTP() { host = args[0], port = int.Parse(args[1]), username = args[2], password = args[3] };
+var result = await sftp.UploadFile_Async(args[4], args[5], args[6]);
+Console.WriteLine(result.Success ? "Uploaded" : "Failed: " + result.Error.Message);
