@@ -11,6 +11,8 @@ namespace SFTP_LIB
         public Int32 port = 22;
         public String username = "OfflineLogs";
         public String password = @"<password>";
+        // The host key as ssh-keygen -l prints it after "SHA256:"; no other is trusted.
+        public String hostKeyFingerprint;
 
         public async Task<Response_SFTP> UploadFile_Async(String FileToUpload, String FolderToUpload, String FileName)
         {
@@ -27,6 +29,7 @@ namespace SFTP_LIB
         {
             using (var client = new SftpClient(host, port, username, password))
             {
+                client.HostKeyReceived += (sender, e) => e.CanTrust = e.FingerPrintSHA256 == hostKeyFingerprint;
                 try
                 {
                     client.Connect();

@@ -7,7 +7,8 @@ using Xunit;
 // Runs against the sshd that tests/sftp-server.sh starts; folder "tmp" is this machine's /tmp.
 public class SFTPTests
 {
-    SFTP sftp = new SFTP() { host = "localhost", port = 2222, username = "sftpuser", password = "sftppass" };
+    SFTP sftp = new SFTP() { host = "localhost", port = 2222, username = "sftpuser", password = "sftppass",
+        hostKeyFingerprint = File.ReadAllText("/tmp/sftp-fingerprint").Trim() };
 
     static String LocalFile(String text)
     {
@@ -47,5 +48,8 @@ public class SFTPTests
         var denied = sftp.UploadFile(LocalFile("x"), "tmp", "x.txt");
         Assert.False(denied.Success);
         Assert.IsType<Renci.SshNet.Common.SshAuthenticationException>(denied.Error);
+
+        sftp.hostKeyFingerprint = "impostor";
+        Assert.IsType<Renci.SshNet.Common.SshConnectionException>(sftp.UploadFile(LocalFile("x"), "tmp", "x.txt").Error);
     }
 }
